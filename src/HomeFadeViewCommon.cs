@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class HomeFadeViewCommon : MonoBehaviour {
+
+	void Start () {
+	
+	}
+
+	void Update () {
+	
+	}
+
+	public void endFade1(){
+		HomeCommon hc = HomeCommon.h_instance;
+		hc.startNewGame();
+	}
+	public void endFade2(){
+		HomeCommon hc = HomeCommon.h_instance;
+		hc.startLoadGame();
+	}
+
+}

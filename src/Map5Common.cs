@@ -1,0 +1,30 @@
+/*
+ * Called from the base Awake: records 5 as the current map number and lists its three event
+ * objects in field order, the order Start replays them.
+ */
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Map5Common : MapCommonBase  {
+
+	//マップ内のイベントオブジェクト
+	public GameObject eventSprite1;
+	public GameObject eventSprite2;
+	public GameObject eventSprite3;
+
+	//------------------
+	//マップ共通の初期セット部分
+	//------------------
+	protected override void initMapCommon(){
+		//map番号のセット
+		MyAppCommon myEscapeApp = MyAppCommon.m_instance;
+		myEscapeApp.nowMapNo = 5;
+
+		//このマップにあるイベントを取得
+		eventList = new List<GameObject>();
+		eventList.Add(eventSprite1);
+		eventList.Add(eventSprite2);
+		eventList.Add(eventSprite3);
+	}
+
+}

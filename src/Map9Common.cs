@@ -1,0 +1,28 @@
+/*
+ * Called from the base Awake: sets the current map number to 9, then rebuilds eventList with both
+ * event objects so Start can check their saved status.
+ */
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Map9Common : MapCommonBase  {
+
+	//マップ内のイベントオブジェクト
+	public GameObject eventSprite1;
+	public GameObject eventSprite2;
+
+	//------------------
+	//マップ共通の初期セット部分
+	//------------------
+	protected override void initMapCommon(){
+		//map番号のセット
+		MyAppCommon myEscapeApp = MyAppCommon.m_instance;
+		myEscapeApp.nowMapNo = 9;
+
+		//このマップにあるイベントを取得
+		eventList = new List<GameObject>();
+		eventList.Add(eventSprite1);
+		eventList.Add(eventSprite2);
+	}
+
+}
