@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The engine's world is static: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Steps the tests share, taken through the host as a player takes them.
+static class Play {
+	public static MyAppCommon App => MyAppCommon.m_instance;
+	public static GameUICommon Ui => GameUICommon.g_instance;
+
+	// The first start of the app: no save yet.
+	public static void FirstStart() {
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"));
+		Host.Start();
+	}
+
+	public static void NewGame() {
+		FirstStart();
+		Assert.True(Host.Click("NewGame"));
+		Host.Wait(1f);
+	}
+
+	// Opens a map the way a move does.
+	public static void GoTo(int mapNo) {
+		SceneManager.LoadScene("Map" + mapNo + "Scene", LoadSceneMode.Additive);
+		Host.Wait(0f);
+	}
+
+	// Lines such as "tap 2", "click item1", "wait 1.5"; each must take effect.
+	public static void Run(string steps) {
+		foreach (string step in steps.Split(new[] { '\n', ';' }, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)) {
+			string[] words = step.Split(' ');
+			bool done = words[0] == "tap" ? Host.Tap(int.Parse(words[1]))
+				: words[0] == "click" ? Host.Click(words[1])
+				: Host.Wait(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture));
+			Assert.True(done, step);
+		}
+	}
+
+	public static EscapeEventData Saved(int eventNo) {
+		return App.escapeEventDataManager.getEventDataSaveFlag(eventNo);
+	}
+
+	// What the steps printed (sounds, opened URLs, ads).
+	public static string Output(Action steps) {
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try {
+			steps();
+		} finally {
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+}
