@@ -1,4 +1,3 @@
-using System.Globalization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -30,14 +29,10 @@ public class JobTests {
 		Play.Run("click Home");
 		Assert.Contains("buttons: NewGame Continue About", Host.Screen());
 		Assert.False(Play.App.GetComponent<AudioSource>().isPlaying);
-		CultureInfo culture = CultureInfo.CurrentCulture;
-		try {
-			CultureInfo.CurrentCulture = new CultureInfo("ja-JP");
+		Play.InJapanese(() => {
 			Host.Start();
 			Assert.Contains("logo: logo1", Host.Screen());
-		} finally {
-			CultureInfo.CurrentCulture = culture;
-		}
+		});
 	}
 
 	[Fact]
@@ -97,14 +92,10 @@ public class JobTests {
 		Assert.Contains("text: 4.back to HOME", Host.Screen());
 		Play.Run("click Close");
 		Assert.StartsWith("== InfoScene" + System.Environment.NewLine, Host.Screen());
-		CultureInfo culture = CultureInfo.CurrentCulture;
-		try {
-			CultureInfo.CurrentCulture = new CultureInfo("ja-JP");
+		Play.InJapanese(() => {
 			Play.Run("click Help; wait 0");
 			Assert.Contains("text: 1.道を進む", Host.Screen());
-		} finally {
-			CultureInfo.CurrentCulture = culture;
-		}
+		});
 	}
 
 	[Fact]

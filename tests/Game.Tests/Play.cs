@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -35,13 +36,24 @@ static class Play {
 			string[] words = step.Split(' ');
 			bool done = words[0] == "tap" ? Host.Tap(int.Parse(words[1]))
 				: words[0] == "click" ? Host.Click(words[1])
-				: Host.Wait(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture));
+				: Host.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
 			Assert.True(done, step);
 		}
 	}
 
 	public static EscapeEventData Saved(int eventNo) {
 		return App.escapeEventDataManager.getEventDataSaveFlag(eventNo);
+	}
+
+	// The steps on a phone set to Japanese.
+	public static void InJapanese(Action steps) {
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("ja-JP");
+		try {
+			steps();
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	// What the steps printed (sounds, opened URLs, ads).
