@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -167,15 +168,11 @@ public class JobTests {
 		Assert.False(Host.Tap(5));
 		Play.Run("wait 1");
 		Assert.Equal(1, Play.Saved(4).eventCount);
-		Assert.Equal("eAct1", GameObject5().GetComponent<Animator>().state);
+		Assert.Equal("eAct1", Play.Sprite(5).GetComponent<Animator>().state);
 		Play.Run("wait 1");
-		Assert.Equal("dispOnBase", GameObject5().GetComponent<Animator>().state);
+		Assert.Equal("dispOnBase", Play.Sprite(5).GetComponent<Animator>().state);
 		Play.Run("tap 5");
 		Assert.Equal(4, Play.App.nowMapNo);
-	}
-
-	static GameObject GameObject5() {
-		return System.Array.Find(Object.FindObjectsOfType<EventSpriteCommon>(), e => e.myEventNo == 5).gameObject;
 	}
 
 	[Fact]
@@ -261,14 +258,20 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void AClipEventCallsItsEntryPointByName() {
+	public void ClipEventsCallTheirEntryPointsByName() {
 		Play.NewGame();
+		Play.Run("tap 2");
 		GameObject obj = new GameObject("obj");
 		obj.AddComponent<ObjSpriteCommon>();
-		Animator anim = obj.AddComponent<Animator>();
-		anim.clips["move"] = new System.Collections.Generic.List<AnimationEvent> { new AnimationEvent { time = 0.5f, functionName = "objEventSePlay", intParameter = 3 } };
-		string heard = Play.Output(() => { anim.Play("move"); Host.Wait(0.4f); });
-		Assert.Equal("", heard);
+		Animator objAnim = obj.AddComponent<Animator>();
+		objAnim.clips["move"] = new List<AnimationEvent> { new AnimationEvent { time = 0.5f, functionName = "objEventSePlay", intParameter = 3 } };
+		Animator eventAnim = Play.Sprite(5).GetComponent<Animator>();
+		eventAnim.clips["se"] = new List<AnimationEvent> {
+			new AnimationEvent { time = 0.1f, functionName = "eventSePlay", intParameter = 2 },
+			new AnimationEvent { time = 0.2f, functionName = "eventSePlay2", intParameter = 3 },
+		};
+		string heard = Play.Output(() => { objAnim.Play("move"); eventAnim.Play("se"); Host.Wait(0.4f); });
+		Assert.Equal("[sound] e_se2\n[sound] e_se3\n", heard.Replace("\r", ""));
 		Assert.Contains("[sound] e_se3", Play.Output(() => Host.Wait(0.2f)));
 	}
 

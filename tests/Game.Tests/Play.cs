@@ -45,6 +45,10 @@ static class Play {
 		return App.escapeEventDataManager.getEventDataSaveFlag(eventNo);
 	}
 
+	public static EventSpriteCommon Sprite(int eventNo) {
+		return Array.Find(UnityEngine.Object.FindObjectsOfType<EventSpriteCommon>(), e => e.myEventNo == eventNo);
+	}
+
 	// The steps on a phone set to Japanese.
 	public static void InJapanese(Action steps) {
 		CultureInfo culture = CultureInfo.CurrentCulture;

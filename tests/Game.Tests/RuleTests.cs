@@ -107,10 +107,6 @@ public class GameUICommonTests {
 }
 
 public class EventSpriteCommonTests {
-	static EventSpriteCommon Sprite(int eventNo) {
-		return Object.FindObjectsOfType<EventSpriteCommon>().First(e => e.myEventNo == eventNo);
-	}
-
 	[Fact]
 	public void StatusZeroDoesNothingAndAWrongItemIsNotUsed() {
 		Play.NewGame();
@@ -119,7 +115,7 @@ public class EventSpriteCommonTests {
 		Play.Run("click item1; tap 19");
 		Assert.Equal(0, Play.Saved(19).eventCount);
 		Assert.Single(Play.Ui.getItemList);
-		Sprite(16).OnMouseDown();
+		Play.Sprite(16).OnMouseDown();
 		Host.Wait(0f);
 		Assert.Equal((0, 7), (Play.Saved(16).eventCount, Play.App.nowMapNo));
 	}
@@ -163,7 +159,7 @@ public class EventSpriteCommonTests {
 		Play.GoTo(30);
 		EscapeEventDataManager events = Play.App.escapeEventDataManager;
 		events.setEventDataSaveFlag(events.getEventDataCount(130, 3));
-		Sprite(130).OnMouseDown();
+		Play.Sprite(130).OnMouseDown();
 		Play.Run("wait 3");
 		Assert.StartsWith("== GameScene", Host.Screen());
 		Play.Run("wait 0.2");
