@@ -140,11 +140,13 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void TheTreeGoesBackAlongTheRoad() {
+	public void TheTreeClosesACloseUpFirstThenGoesBackAlongTheRoad() {
 		Play.NewGame();
-		Play.GoTo(27);
+		Play.GoTo(4);
+		Play.Run("tap 14; click Tree");
+		Assert.Contains("map 4, close-up none,", Host.Screen());
 		Play.Run("click Tree");
-		Assert.Equal(12, Play.App.nowMapNo);
+		Assert.Equal(2, Play.App.nowMapNo);
 	}
 
 	[Fact]

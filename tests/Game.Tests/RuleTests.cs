@@ -77,16 +77,6 @@ public class GameUICommonTests {
 	}
 
 	[Fact]
-	public void TheTreeClosesACloseUpFirstThenLeadsBackFromASideMap() {
-		Play.NewGame();
-		Play.GoTo(4);
-		Play.Run("tap 14; click Tree");
-		Assert.Contains("map 4, close-up none,", Host.Screen());
-		Play.Run("click Tree");
-		Assert.Equal(2, Play.App.nowMapNo);
-	}
-
-	[Fact]
 	public void NoTreeOnMapsOneAndTwentySix() {
 		Play.NewGame();
 		Assert.False(Host.Click("Tree"));
