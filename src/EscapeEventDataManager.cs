@@ -34,8 +34,8 @@ public class EscapeEventDataManager{
 				e_data.eventStatus = int.Parse(values[2]);
 				e_data.idNo = int.Parse(values[3]);
 				e_data.id2No = int.Parse(values[4]);
-				e_data.posx = float.Parse(values[5]);
-				e_data.posy = float.Parse(values[6]);
+				e_data.posx = float.Parse(values[5], System.Globalization.CultureInfo.InvariantCulture);
+				e_data.posy = float.Parse(values[6], System.Globalization.CultureInfo.InvariantCulture);
 				e_data.imgNo = int.Parse(values[7]);
 				e_data.layerNo = int.Parse(values[8]);
 				e_data.dispFlag = bool.Parse(values[9]);

@@ -42,4 +42,10 @@ public class MyAdMobInterstitial : MonoBehaviour {
 	void OnInterstisialsClosed() {
 		GoogleMobileAd.LoadInterstitialAd();
 	}
+
+	void OnDestroy() {
+		GoogleMobileAd.OnInterstitialLoaded -= HandleOnInterstitialLoaded;
+		GoogleMobileAd.OnInterstitialClosed -= OnInterstisialsClosed;
+		GoogleMobileAd.OnInterstitialOpened -= OnInterstisialsOpen;
+	}
 }
