@@ -36,20 +36,20 @@ public class EventSpriteCommon : MonoBehaviour {
 		GameUICommon gameUICommon = GameUICommon.g_instance;
 		//　ゲーム中断中以外は何もしない
 		event_data = escapeEventDataManager.getEventDataSaveFlag (myEventNo);
-		if (event_data.eventStatus != 7 && gameUICommon.gameStatus != 0) {
+		if (event_data.eventStatus != DefinesCommon.MAIN_EVENT_SCRIPTEVENT && gameUICommon.gameStatus != DefinesCommon.STAT_GAME_PLAY) {
 			return;
 		}
 			
-		if (event_data.eventStatus == 0) {
-		} else if (event_data.eventStatus == 1 || event_data.eventStatus == 7 || event_data.eventStatus == 9) {
+		if (event_data.eventStatus == DefinesCommon.MAIN_EVENT_NON) {
+		} else if (event_data.eventStatus == DefinesCommon.MAIN_EVENT_COMMON || event_data.eventStatus == DefinesCommon.MAIN_EVENT_SCRIPTEVENT || event_data.eventStatus == DefinesCommon.MAIN_EVENT_START) {
 			myAudioPlayManager.playSe (event_data.onSe);
 			actionCheck ();
-		} else if (event_data.eventStatus == 2) {
+		} else if (event_data.eventStatus == DefinesCommon.MAIN_EVENT_MOVEMAP) {
 			myAudioPlayManager.playSe (event_data.onSe);
 			actionCheck ();
 			string mapStr = "Map" + (event_data.idNo).ToString () + "Scene";
 			SceneManager.LoadScene (mapStr, LoadSceneMode.Additive);
-		} else if (event_data.eventStatus == 3) {
+		} else if (event_data.eventStatus == DefinesCommon.MAIN_EVENT_GETITEM) {
 			if (event_data.onSe == 1) {
 				myAudioPlayManager.playMenuSe (3);
 			} else {
@@ -58,17 +58,17 @@ public class EventSpriteCommon : MonoBehaviour {
 			EscapeItemData escapeItemData = escapeItemDataManager.getItemData (event_data.idNo);
 			gameUICommon.itemGet (escapeItemData);
 			actionCheck ();
-		} else if (event_data.eventStatus == 4) {
+		} else if (event_data.eventStatus == DefinesCommon.MAIN_EVENT_USEITEM) {
 			if(gameUICommon.itemOwnJudge(event_data.idNo)){
 				myAudioPlayManager.playSe (event_data.onSe);
 				actionCheck ();
 			}
-		} else if (event_data.eventStatus == 5) {
+		} else if (event_data.eventStatus == DefinesCommon.MAIN_EVENT_MOVEPERSON) {
 			myAudioPlayManager.playSe (event_data.onSe);
 			actionCheck ();
 			string personStr = "Person" + (event_data.idNo).ToString () + "Scene";
 			SceneManager.LoadScene (personStr, LoadSceneMode.Additive);
-		} else if (event_data.eventStatus == 6) {
+		} else if (event_data.eventStatus == DefinesCommon.MAIN_EVENT_COUNT) {
 			//隠れているイベント発見用カウンタ
 			myAudioPlayManager.playSe (event_data.onSe);
 			MapCommonBase mapCommonBase = gameUICommon.nowMapObj.GetComponent<MapCommonBase> ();
@@ -114,7 +114,7 @@ public class EventSpriteCommon : MonoBehaviour {
 					}
 				}
 			}
-		} else if (event_data.eventStatus == 8) {
+		} else if (event_data.eventStatus == DefinesCommon.MAIN_EVENT_SWITCH) {
 			//会話表示(アクション無し)
 			myAudioPlayManager.playSe (event_data.onSe);
 			actionCheck ();
@@ -146,7 +146,7 @@ public class EventSpriteCommon : MonoBehaviour {
 
 	private void startAction(){
 		GameUICommon gameUICommon = GameUICommon.g_instance;
-		gameUICommon.gameStatus = 1;
+		gameUICommon.gameStatus = DefinesCommon.STAT_GAME_EVENT;
 		Animator eventAnimator = gameObject.GetComponent<Animator>();
 		if (event_data.eventNo == 4) {
 			eventAnimator.Play("eAct1");
@@ -322,7 +322,7 @@ public class EventSpriteCommon : MonoBehaviour {
 		}
 
 		BoxCollider2D eventBoxCollider = e_obj.GetComponent<BoxCollider2D>();
-		if (e_data.eventStatus == 0 || e_data.eventStatus == 7 || e_data.eventStatus == 9) {
+		if (e_data.eventStatus == DefinesCommon.MAIN_EVENT_NON || e_data.eventStatus == DefinesCommon.MAIN_EVENT_SCRIPTEVENT || e_data.eventStatus == DefinesCommon.MAIN_EVENT_START) {
 			eventBoxCollider.enabled = false;
 		} else {
 			eventBoxCollider.enabled = true;
@@ -386,7 +386,7 @@ public class EventSpriteCommon : MonoBehaviour {
 
 	public void endActionNormal(){
 		GameUICommon gameUICommon = GameUICommon.g_instance;
-		gameUICommon.gameStatus = 0;
+		gameUICommon.gameStatus = DefinesCommon.STAT_GAME_PLAY;
 		nextCommon ();
 	}
 		
@@ -404,7 +404,7 @@ public class EventSpriteCommon : MonoBehaviour {
 	}
 
 	public void nextCommon(){
-		if (event_data.eventStatus == 8) {
+		if (event_data.eventStatus == DefinesCommon.MAIN_EVENT_SWITCH) {
 			GameUICommon gameUICommon = GameUICommon.g_instance;
 			MapCommonBase mapCommonBase = gameUICommon.nowMapObj.GetComponent<MapCommonBase> ();
 			List<GameObject> eventObjList = new List<GameObject>(mapCommonBase.eventList);
@@ -418,7 +418,7 @@ public class EventSpriteCommon : MonoBehaviour {
 			foreach (GameObject mapEventObj in eventObjList) {
 				EventSpriteCommon eventSpriteCommon = mapEventObj.GetComponent<EventSpriteCommon> ();
 				EscapeEventData escapeEventData = escapeEventDataManager.getEventDataSaveFlag (eventSpriteCommon.myEventNo);
-				if (escapeEventData.eventStatus == 8) {
+				if (escapeEventData.eventStatus == DefinesCommon.MAIN_EVENT_SWITCH) {
 					conditionDic.Add (escapeEventData.id2No.ToString(), escapeEventData.idNo.ToString());
 				}
 			}
@@ -466,7 +466,7 @@ public class EventSpriteCommon : MonoBehaviour {
 				}
 			}
 		}
-		if (event_data.eventStatus != 2 && event_data.saveRunFlag) {
+		if (event_data.eventStatus != DefinesCommon.MAIN_EVENT_MOVEMAP && event_data.saveRunFlag) {
 			gameSaveDataManager.modSaveData ();
 			gameSaveDataManager.saveData ();
 		}

@@ -76,7 +76,7 @@ public class GameUICommon : MonoBehaviour {
 		equipItemData = null;
 		nowPageNo = 1;
 		maxPageNo = 1;
-		gameStatus = 0;
+		gameStatus = DefinesCommon.STAT_GAME_PLAY;
 		// アイテム欄の初期設定
 		itemWaku.SetActive( false );
 		r_arrow.SetActive( false );
@@ -111,7 +111,7 @@ public class GameUICommon : MonoBehaviour {
 	// ======================================================
 	// HOMEに戻るボタン
 	public void onReturnBtn(){
-		if( this.gameStatus != 0 ){
+		if( this.gameStatus != DefinesCommon.STAT_GAME_PLAY ){
 			return;
 		}
 		myAudioPlayManager.playMenuSe(2);
@@ -149,7 +149,7 @@ public class GameUICommon : MonoBehaviour {
 				EscapeEventData escape_data = this.myAppCommon.escapeEventDataManager.getEventDataSaveFlag( ev_sprite.myEventNo );
 				// 表示とするまたは、非表示とする
 				BoxCollider2D col = obj.GetComponent<BoxCollider2D>();
-				if( escape_data.eventStatus == 0 || escape_data.eventStatus == 7 ){
+				if( escape_data.eventStatus == DefinesCommon.MAIN_EVENT_NON || escape_data.eventStatus == DefinesCommon.MAIN_EVENT_SCRIPTEVENT ){
 					col.enabled = false;
 				}else{
 					col.enabled = true;
@@ -162,7 +162,7 @@ public class GameUICommon : MonoBehaviour {
 	// ======================================================
 	// 木を押した時のボタンイベント
 	public void onMoveBackBtn(){
-		if( gameStatus != 0 ){
+		if( gameStatus != DefinesCommon.STAT_GAME_PLAY ){
 			return;
 		}
 		// 人物表示していない時
@@ -220,7 +220,7 @@ public class GameUICommon : MonoBehaviour {
 	// アイテムボタン
 	public void onItemBtn( GameObject clickBtn ){
 		// 物語表示形態の時はストップ
-		if( gameStatus == 1 ){
+		if( gameStatus == DefinesCommon.STAT_GAME_EVENT ){
 			return;
 		}
 		int pos_no = 0;

@@ -49,7 +49,7 @@ public class MapCommonBase : MonoBehaviour {
 			EventSpriteCommon obj = myEvent.GetComponent<EventSpriteCommon>();
 			EscapeEventData eventData  = myEscapeApp.escapeEventDataManager.getEventDataSaveFlag(obj.myEventNo);
 			//イベント実行 (イベント終了済み)
-			if(eventData.eventStatus == 9){
+			if(eventData.eventStatus == DefinesCommon.MAIN_EVENT_START){
 				obj.OnMouseDown();
 				// A single replayed event is enough to skip the save for this load.
 				saveFlag = false;
