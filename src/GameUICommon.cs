@@ -235,7 +235,7 @@ public class GameUICommon : MonoBehaviour {
 		}else if( clickBtn == item5 ){
 			pos_no = 5;
 		}
-		EscapeItemData equip_ed = getItemList[((nowPageNo-1)*5) + pos_no - 1 ];
+		EscapeItemData equip_ed = getItemList[((nowPageNo-1)*itemWakuCount) + pos_no - 1 ];
 		// 白枠アイテムの設定
 		bool itemWakuChange = false;
 		if( equipItemData != null ){
