@@ -17,7 +17,7 @@ public class EventSpriteCommon : MonoBehaviour {
 	void Awake () {
 		myAppCommon = MyAppCommon.m_instance;
 		escapeEventDataManager = myAppCommon.escapeEventDataManager;
-		escapeItemDataManager = myAppCommon. escapeItemDataManager;
+		escapeItemDataManager = myAppCommon.escapeItemDataManager;
 		gameSaveDataManager = myAppCommon.gameSaveDataManager;
 		myAudioPlayManager = myAppCommon.myAudioPlayManager;
 		eventSprites = Resources.LoadAll<Sprite>("Sprite/EventSpriteAtlas");
@@ -178,8 +178,8 @@ public class EventSpriteCommon : MonoBehaviour {
 		} else if(event_data.eventNo == 58 && event_data.eventCount == 0){
 			StartCoroutine (DelayMethodAll (0.5f));
 		} else if(event_data.eventNo == 58 && event_data.eventCount == 1){
-			PersonCommonBase personCommonBase2 = gameUICommon.nowPersonObj.GetComponent<PersonCommonBase> ();
-			personCommonBase2.closePersonView ();
+			PersonCommonBase personCommonBase = gameUICommon.nowPersonObj.GetComponent<PersonCommonBase> ();
+			personCommonBase.closePersonView ();
 			endActionNormalWithChangeEvent ();
 		} else if(event_data.eventNo == 58 && event_data.eventCount == 2){
 			StartCoroutine (DelayMethodAll (1.5f));
@@ -199,8 +199,8 @@ public class EventSpriteCommon : MonoBehaviour {
 		} else if(event_data.eventNo == 88 && event_data.eventCount == 0){
 			StartCoroutine (DelayMethodAll (0.5f));
 		} else if(event_data.eventNo == 88 && event_data.eventCount == 1){
-			PersonCommonBase personCommonBase3 = gameUICommon.nowPersonObj.GetComponent<PersonCommonBase> ();
-			personCommonBase3.closePersonView ();
+			PersonCommonBase personCommonBase = gameUICommon.nowPersonObj.GetComponent<PersonCommonBase> ();
+			personCommonBase.closePersonView ();
 			endActionNormalWithChangeEvent ();
 		} else if(event_data.eventNo == 88 && event_data.eventCount == 2){
 			gameUICommon.fadeViewAction (4);
@@ -208,14 +208,14 @@ public class EventSpriteCommon : MonoBehaviour {
 		} else if(event_data.eventNo == 97 && event_data.eventCount == 0){
 			StartCoroutine (DelayMethodAll (0.5f));
 		} else if(event_data.eventNo == 97 && event_data.eventCount == 1){
-			PersonCommonBase personCommonBase4 = gameUICommon.nowPersonObj.GetComponent<PersonCommonBase> ();
-			personCommonBase4.closePersonView ();
+			PersonCommonBase personCommonBase = gameUICommon.nowPersonObj.GetComponent<PersonCommonBase> ();
+			personCommonBase.closePersonView ();
 			StartCoroutine (DelayMethodAll (1.5f));
 		} else if(event_data.eventNo == 107 && event_data.eventCount == 0){
 			StartCoroutine (DelayMethodAll (0.5f));
 		} else if(event_data.eventNo == 107 && event_data.eventCount == 1){
-			PersonCommonBase personCommonBase5 = gameUICommon.nowPersonObj.GetComponent<PersonCommonBase> ();
-			personCommonBase5.closePersonView ();
+			PersonCommonBase personCommonBase = gameUICommon.nowPersonObj.GetComponent<PersonCommonBase> ();
+			personCommonBase.closePersonView ();
 			StartCoroutine (DelayMethodAll (1.5f));
 		} else if(event_data.eventNo == 119){
 			myAudioPlayManager.stopBackMusic ();
@@ -247,8 +247,8 @@ public class EventSpriteCommon : MonoBehaviour {
 				}
 			}
 		} else if(event_data.eventNo == 130 && event_data.eventCount == 0){
-			PersonCommonBase personCommonBase10 = gameUICommon.nowPersonObj.GetComponent<PersonCommonBase> ();
-			personCommonBase10.closePersonView ();
+			PersonCommonBase personCommonBase = gameUICommon.nowPersonObj.GetComponent<PersonCommonBase> ();
+			personCommonBase.closePersonView ();
 			StartCoroutine (DelayMethodAll (1.5f));
 		} else if(event_data.eventNo == 130 && event_data.eventCount == 1){
 			StartCoroutine (DelayMethodAll (1.0f));
@@ -344,16 +344,16 @@ public class EventSpriteCommon : MonoBehaviour {
 
 	public void changeEventProgress(){
 		if (event_data.afterFlag) {
-			EscapeEventData escapeEventData1 = 
+			EscapeEventData afterEventData = 
 				escapeEventDataManager.getEventDataCount (event_data.eventNo, event_data.afterCountNo);
-			changeEventSprite (escapeEventData1,gameObject);
-			escapeEventDataManager.setEventDataSaveFlag (escapeEventData1);
+			changeEventSprite (afterEventData,gameObject);
+			escapeEventDataManager.setEventDataSaveFlag (afterEventData);
 		}
 		if (event_data.changeFlag) {
 			for (int i = 0; i < event_data.changeEventArray.Length; i++) {
 				int changeEventNoP = int.Parse (event_data.changeEventArray [i]);
 				int changeCountNoP = int.Parse (event_data.changeCountArray [i]);
-				EscapeEventData escapeEventData2 =
+				EscapeEventData changeEventData =
 				escapeEventDataManager.getEventDataCount (changeEventNoP, changeCountNoP);
 				GameUICommon gameUICommon = GameUICommon.g_instance;
 				MapCommonBase mapCommonBase = gameUICommon.nowMapObj.GetComponent<MapCommonBase> ();
@@ -367,14 +367,14 @@ public class EventSpriteCommon : MonoBehaviour {
 				foreach (GameObject mapEventObj in eventObjList) {
 					EventSpriteCommon eventSpriteCommon = mapEventObj.GetComponent<EventSpriteCommon> ();
 					if (eventSpriteCommon.myEventNo == changeEventNoP) {
-						changeEventSprite (escapeEventData2, mapEventObj);
+						changeEventSprite (changeEventData, mapEventObj);
 						//いきなり変形終了させる
-						if (escapeEventData2.changeActionFlag) {
-							startChangeAction(escapeEventData2, mapEventObj);
+						if (changeEventData.changeActionFlag) {
+							startChangeAction(changeEventData, mapEventObj);
 						}
 					}
 				}
-				escapeEventDataManager.setEventDataSaveFlag (escapeEventData2);
+				escapeEventDataManager.setEventDataSaveFlag (changeEventData);
 			}
 		}
 	}
